@@ -3,7 +3,6 @@ using System.Web.UI;
 using System.ComponentModel;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
-using DevExpress.Utils.Serializing.Helpers;
 using DevExpress.Web;
 using DevExpress.Web.Internal;
 using System.Collections;

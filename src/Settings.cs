@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DevExpress.Utils.Design;
 using DevExpress.Web.Internal;
 using DevExpress.Utils;
 

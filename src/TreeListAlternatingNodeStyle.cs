@@ -5,7 +5,6 @@ namespace DevExpress.Web.ASPxTreeList {
 	using DevExpress.Utils;
 	using DevExpress.Web;
 	using DevExpress.Web.Internal;
-	using DevExpress.Web.Internal.XtraSerializerHelpers;
 	#region TreeListAlternatingNodeStyle
 	public class TreeListAlternatingNodeStyle : TreeListNodeStyle {
 		private IPropertiesOwner owner;

@@ -3,7 +3,6 @@ using DevExpress.Web.Internal;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Web.FilterControl;
-using DevExpress.Data.Filtering.Helpers;
 using DevExpress.Utils;
 using DevExpress.Web.ASPxTreeList.Internal;
 

@@ -5,23 +5,10 @@ using System.Web.UI.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
 using DevExpress.Data;
-using DevExpress.Data.Async;
-using DevExpress.Data.ExpressionEditor;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Filtering.Helpers;
-using DevExpress.Data.Helpers;
-using DevExpress.Data.Printing;
-using DevExpress.Data.Utils;
-using DevExpress.Printing.ExportHelpers;
-using DevExpress.Printing.ExportHelpersInternal;
 using DevExpress.Utils;
-using DevExpress.Utils.Design;
-using DevExpress.Web.Data;
 using DevExpress.Web.FilterControl;
-using DevExpress.Web.Hotkeys;
 using DevExpress.Web.Internal;
-using DevExpress.Web.Rendering;
-using DevExpress.XtraPrinting;
 namespace DevExpress.Web.ASPxTreeList {
 	public class TreeListDataColumn : TreeListColumn, IDataSourceViewSchemaAccessor, IWebGridDataColumnBase, IWebGridColumn, IFilterColumn, IFilterablePropertyInfo  {
 		ITemplate dataCellTemplate;

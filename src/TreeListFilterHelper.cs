@@ -4,11 +4,8 @@ using System.Linq;
 using System.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
-using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxTreeList;
-using DevExpress.Web.Data;
 using DevExpress.Web.Internal;
-using DevExpress.Web.Rendering;
 using DevExpress.Data;
 using DevExpress.Web.ASPxTreeList.Internal;
 

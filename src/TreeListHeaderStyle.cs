@@ -7,7 +7,6 @@ namespace DevExpress.Web.ASPxTreeList {
 	using DevExpress.Web.Internal;
 	using DevExpress.Data;
 	using DevExpress.Web;
-	using DevExpress.Printing.ExportHelpers;
 	public class TreeListHeaderStyle : AppearanceStyleBase {
 		protected internal const string MSTouchDraggableMarkerCssClassName = "dxtlHDR_MSDraggable";
 		[

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using DevExpress.Web.ASPxTreeList.Localization;
 using DevExpress.Web.Internal;
-using DevExpress.Web.ASPxGridView;
 namespace DevExpress.Web.ASPxTreeList {
     public class TreeListSettingsExport : ASPxTreeListPrintSettings {
         public TreeListSettingsExport(IPropertiesOwner owner) : base(owner) { }

@@ -1,5 +1,4 @@
 using DevExpress.Data;
-using DevExpress.Web.ASPxGridView;
 using System.Web.UI.WebControls;
 namespace DevExpress.Web.ASPxTreeList {
     public class TreeListSettingsFilterControl : ASPxGridFilterControlSettings {

@@ -4,15 +4,9 @@ using System.Web;
 using System.Web.UI;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Mask;
-using DevExpress.Data.Utils;
 using DevExpress.Utils;
-using DevExpress.Web.ASPxEditors;
-using DevExpress.Web.ASPxFormLayout;
 using DevExpress.Web.ASPxTreeList;
-using DevExpress.Web.Data;
 using DevExpress.Web.Internal;
-using DevExpress.Web.Rendering;
 
 namespace DevExpress.Web.ASPxTreeList.Internal  {
 	using DevExpress.Web.Internal;
