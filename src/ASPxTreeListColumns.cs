@@ -127,7 +127,7 @@ namespace DevExpress.Web.ASPxTreeList {
             List<string> list = new List<string>();
             foreach(TreeListColumn column in TreeList.Columns) {
                 if((column is TreeListDateTimeColumn) && column != this) {
-                    string fieldName = column.ToString();
+                    string fieldName = ((TreeListDataColumn)column).FieldName;
                     if(!string.IsNullOrEmpty(fieldName)) list.Add(fieldName);
                 }
             }

@@ -214,7 +214,7 @@ namespace DevExpress.Web.ASPxTreeList {
 		}
 	}
 	public class TreeListCommandColumnApplyFilterButton : TreeListCommandColumnButton {
-		public TreeListCommandColumnApplyFilterButton(TreeListCommandColumn column) : base(column, TreeListCommandColumnButtonType.Cancel) { }
+		public TreeListCommandColumnApplyFilterButton(TreeListCommandColumn column) : base(column, TreeListCommandColumnButtonType.ApplyFilter) { }
 
 		[NotifyParentProperty(true), Category("Appearance"), DefaultValue(true),
 		DevExpressWebASPxTreeListLocalizedDescription("TreeListCommandColumnCancelButtonVisible")]
@@ -224,7 +224,7 @@ namespace DevExpress.Web.ASPxTreeList {
 		}
 	}
 	public class TreeListCommandColumnClearFilterButton : TreeListCommandColumnButton {
-		public TreeListCommandColumnClearFilterButton(TreeListCommandColumn column) : base(column, TreeListCommandColumnButtonType.Cancel) { }
+		public TreeListCommandColumnClearFilterButton(TreeListCommandColumn column) : base(column, TreeListCommandColumnButtonType.ClearFilter) { }
 
 		[NotifyParentProperty(true), Category("Appearance"), DefaultValue(true),
 		DevExpressWebASPxTreeListLocalizedDescription("TreeListCommandColumnCancelButtonVisible")]

@@ -21,12 +21,12 @@ namespace DevExpress.Web.ASPxTreeList {
 		TreeListCellStyle editFormCaptionStyle;
 		TreeListFilterCellStyle filterCellStyle;
 		public TreeListDataColumn() {
+			this.ColumnAdapter = new TreeListColumnAdapter(this);
 			this.editFormSettings = new TreeListColumnEditFormSettings(this);
 			this.settingsHeaderFilter = new TreeListColumnSettingsHeaderFilter(ColumnAdapter);
 			this.editCellStyle = new TreeListCellStyle();
 			this.editFormCaptionStyle = new TreeListCellStyle();
 			this.filterCellStyle = new TreeListFilterCellStyle();
-			this.ColumnAdapter = new TreeListColumnAdapter(this);
 		}
 		public TreeListDataColumn(string fieldName)
 			: this() {

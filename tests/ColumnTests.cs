@@ -161,6 +161,20 @@ public class ColumnTests {
 		Assert.Equal("Copy node", button.GetID());
 	}
 	[Fact]
+	public void DateColumnResolvesItsPartnerEditorByFieldName() {
+		ASPxTreeList treeList = new ASPxTreeList { ID = "tl" };
+		TreeListDateTimeColumn start = new TreeListDateTimeColumn { FieldName = "StartDate" };
+		TreeListDateTimeColumn end = new TreeListDateTimeColumn { FieldName = "EndDate" };
+		treeList.Columns.Add(new TreeListTextColumn { FieldName = "Name" });
+		treeList.Columns.Add(start);
+		treeList.Columns.Add(end);
+		IDateEditIDResolver resolver = start;
+		Assert.Equal(new[] { "EndDate" }, resolver.GetPossibleDataItemNames());
+		Assert.Equal("tl_Editor2", resolver.GetDateEditIdByDataItemName(resolver.GetPossibleDataItemNames()[0]));
+		Assert.Equal("", resolver.GetDateEditIdByDataItemName("StartDate"));
+		Assert.Equal("", resolver.GetDateEditIdByDataItemName("Name"));
+	}
+	[Fact]
 	public void EditFormSpansAreAtLeastOne() {
 		TreeListColumnEditFormSettings settings = new TreeListTextColumn().EditFormSettings;
 		settings.ColumnSpan = 0;

@@ -49,4 +49,23 @@ public class FilterRuleTests {
 		check.PropertiesCheckEdit.UseDisplayImages = true;
 		Assert.False(check.ColumnAdapter.AllowSearchPanelFilter);
 	}
+	[Fact]
+	public void HeaderFilterModes() {
+		TreeListDateTimeColumn date = new TreeListDateTimeColumn { FieldName = "Date" };
+		TreeListTextColumn text = new TreeListTextColumn { FieldName = "Name" };
+		IDataColumnAdapter dateAdapter = Adapter(date), textAdapter = Adapter(text);
+		Assert.False(dateAdapter.IsMultiSelectHeaderFilter);
+		text.SettingsHeaderFilter.Mode = GridHeaderFilterMode.CheckedList;
+		Assert.True(textAdapter.IsMultiSelectHeaderFilter);
+		text.SettingsHeaderFilter.Mode = GridHeaderFilterMode.DateRangeCalendar;
+		Assert.False(textAdapter.IsDateRangeHeaderFilterMode);
+		date.SettingsHeaderFilter.Mode = GridHeaderFilterMode.DateRangePicker;
+		Assert.True(dateAdapter.IsDateRangeHeaderFilterMode);
+		Assert.True(dateAdapter.IsMultiSelectHeaderFilter);
+
+		TreeListColumnSettingsHeaderFilter settings = (TreeListColumnSettingsHeaderFilter)date.SettingsHeaderFilter;
+		Assert.IsType<TreeListColumnDateRangeCalendarSettings>(settings.DateRangeCalendarSettings);
+		Assert.IsType<TreeListColumnDateRangePickerSettings>(settings.DateRangePickerSettings);
+		Assert.IsType<TreeListColumnDateRangePeriodsSettings>(settings.DateRangePeriodsSettings);
+	}
 }

@@ -22,7 +22,9 @@ public class SettingsTests {
 		Assert.Equal("Wait", text.TreeList.SettingsLoadingPanel.Text);
 		text.CommandApplyFilter = "Go";
 		Assert.Equal("Go", text.GetCommandButtonText(TreeListCommandColumnButtonType.ApplyFilter));
-		Assert.Equal("Clear", text.GetCommandButtonText(TreeListCommandColumnButtonType.ClearFilter));
+		TreeListCommandColumn column = new TreeListCommandColumn();
+		Assert.Equal("Go", text.GetCommandButtonText(column.ApplyFilterButton.Type));
+		Assert.Equal("Clear", text.GetCommandButtonText(column.ClearFilterButton.Type));
 		Assert.Throws<ArgumentException>(() => text.GetCommandButtonText(TreeListCommandColumnButtonType.Edit));
 
 		TreeListSettingsText copy = new ASPxTreeList().SettingsText;
