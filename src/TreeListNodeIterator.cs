@@ -203,7 +203,7 @@ namespace DevExpress.Web.ASPxTreeList {
             return GetNextCore(FilteringPredicates[FilterMode.Value]);
         }
         public override TreeListNode GetNextVisible() {
-            if(FilterMode == null) return base.GetNext();
+            if(FilterMode == null) return base.GetNextVisible();
             return GetNextCore(FilteringVisibilityPredicates[FilterMode.Value]);
         }
         /// <summary>

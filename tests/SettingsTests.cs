@@ -88,6 +88,7 @@ public class SettingsTests {
 		treeList.SettingsText.CommandNew = "Add";
 		treeList.Styles.AlternatingNode.Enabled = DefaultBoolean.True;
 		treeList.KeyFieldName = "ID";
+		treeList.TreeDataHelper.SetNodeExpanded(7, true);
 		LosFormatter formatter = new LosFormatter();
 		StringWriter serialized = new StringWriter();
 		formatter.Serialize(serialized, treeList.Save());
@@ -101,5 +102,6 @@ public class SettingsTests {
 		Assert.Equal("Add", restored.SettingsText.CommandNew);
 		Assert.Equal(DefaultBoolean.True, restored.Styles.AlternatingNode.Enabled);
 		Assert.Equal("ID", restored.KeyFieldName);
+		Assert.True(restored.TreeDataHelper.IsNodeExpanded("7"));
 	}
 }
