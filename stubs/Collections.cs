@@ -12,8 +12,6 @@ namespace DevExpress.Web {
 			Owner = owner;
 		}
 		public IWebControlObject Owner { get; private set; }
-		public CollectionItem this[int index] { get { return (CollectionItem)List[index]; } }
-		public int IndexOf(CollectionItem item) { return List.IndexOf(item); }
 		protected internal void Changed() { OnChanged(); }
 		protected virtual void OnChanged() { }
 		protected virtual Type GetKnownType() { return typeof(CollectionItem); }
@@ -63,8 +61,7 @@ namespace DevExpress.Web {
 	}
 	public class Collection<T> : Collection where T : CollectionItem {
 		public Collection() { }
-		public Collection(IWebControlObject owner) : base(owner) { }
-		public new T this[int index] { get { return (T)List[index]; } }
+		public T this[int index] { get { return (T)List[index]; } }
 		public void Add(T item) { List.Add(item); }
 		protected override Type GetKnownType() { return typeof(T); }
 	}

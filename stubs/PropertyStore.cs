@@ -85,7 +85,6 @@ namespace DevExpress.Web {
 	}
 	public class CollectionItem : StateManagedObject, IPropertiesOwner {
 		public Collection Collection { get; internal set; }
-		public int Index { get { return Collection != null ? Collection.IndexOf(this) : -1; } }
 		protected internal void Changed() {
 			if(Collection != null) Collection.Changed();
 		}
