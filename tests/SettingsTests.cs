@@ -74,14 +74,14 @@ public class SettingsTests {
 			Columns.Add(new TreeListTextColumn { FieldName = "Name" });
 			Columns.Add(new TreeListCommandColumn());
 		}
-		public void Track() { TrackViewState(); }
-		public object Save() { return SaveViewState(); }
-		public void Load(object state) { LoadViewState(state); }
+		public void TrackState() { TrackViewState(); }
+		public object SaveState() { return SaveViewState(); }
+		public void LoadState(object state) { LoadViewState(state); }
 	}
 	[Fact]
 	public void ChangesAfterTrackingSurviveViewState() {
 		StatefulTreeList treeList = new StatefulTreeList();
-		treeList.Track();
+		treeList.TrackState();
 		treeList.Columns[0].Caption = "Title";
 		((TreeListCommandColumn)treeList.Columns[1]).EditButton.Visible = true;
 		treeList.Settings.ShowFilterRow = true;
@@ -91,11 +91,11 @@ public class SettingsTests {
 		treeList.TreeDataHelper.SetNodeExpanded(7, true);
 		LosFormatter formatter = new LosFormatter();
 		StringWriter serialized = new StringWriter();
-		formatter.Serialize(serialized, treeList.Save());
+		formatter.Serialize(serialized, treeList.SaveState());
 
 		StatefulTreeList restored = new StatefulTreeList();
-		restored.Track();
-		restored.Load(formatter.Deserialize(serialized.ToString()));
+		restored.TrackState();
+		restored.LoadState(formatter.Deserialize(serialized.ToString()));
 		Assert.Equal("Title", restored.Columns[0].Caption);
 		Assert.True(((TreeListCommandColumn)restored.Columns[1]).EditButton.Visible);
 		Assert.True(restored.Settings.ShowFilterRow);
