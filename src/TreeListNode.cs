@@ -26,7 +26,7 @@ namespace DevExpress.Web.ASPxTreeList {
 		protected internal IWebTreeListData TreeListData { get; private set; }
 		public virtual object GetValue(string fieldName) {
 			if(string.IsNullOrEmpty(fieldName) || DataItem == null) return null;
-			PropertyDescriptor descriptor = TypeDescriptor.GetProperties(DataItem).Find(fieldName, true);
+			PropertyDescriptor descriptor = TypeDescriptor.GetProperties(DataItem).Find(fieldName, false);
 			return descriptor != null ? descriptor.GetValue(DataItem) : null;
 		}
 	}
