@@ -187,8 +187,9 @@ namespace DevExpress.Web {
 			GridAutoFilterEventArgs textArgs = CreateCriteriaArgs(column, GetColumnFilter(column), text, GridViewAutoFilterEventKind.ExtractDisplayText);
 			RaiseProcessColumnAutoFilter(textArgs);
 			IDataColumnAdapter adapter = column.BaseAdapter;
-			Type dataType = adapter.GetFilterMode() == ColumnFilterMode.DisplayText ? typeof(string) : adapter.GetDataType();
-			EditPropertiesBase properties = dataType == typeof(string) || adapter.GetColumnEdit() == null ? CreatePropertiesByDataType(dataType) : adapter.GetColumnEdit();
+			bool byText = adapter.GetFilterMode() == ColumnFilterMode.DisplayText;
+			Type dataType = byText ? typeof(string) : adapter.GetDataType();
+			EditPropertiesBase properties = byText ? CreatePropertiesByDataType(dataType) : adapter.GetColumnEdit();
 			ASPxGridEditorCreateEventArgs createArgs = CreateEditorCreateArgs(column, properties, textArgs.Value);
 			RaiseAutoFilterEditorCreate(createArgs);
 			ASPxEditBase editor = createArgs.EditorProperties.CreateEditControl(CreateCreateEditControlArgs(createArgs.Value, dataType, EditorInplaceMode.Inplace));

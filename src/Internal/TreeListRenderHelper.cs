@@ -30,8 +30,8 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
 		internal bool HasEditFormRow(string nodeKey) {
 			return TreeList.IsEditing && TreeList.SettingsEditing.Mode == TreeListEditMode.EditForm && TreeList.EditingNodeKey == nodeKey;
 		}
-		bool IsInlineEditRow(TreeListNode node) {
-			return TreeList.IsEditing && TreeList.SettingsEditing.Mode == TreeListEditMode.Inline && TreeList.EditingNodeKey == TreeListDataHelper.GetKeyString(node.Key);
+		bool IsInlineEditRow(string nodeKey) {
+			return TreeList.IsEditing && TreeList.SettingsEditing.Mode == TreeListEditMode.Inline && TreeList.EditingNodeKey == nodeKey;
 		}
 		List<TreeListColumn> VisibleColumns {
 			get {
@@ -160,8 +160,8 @@ namespace DevExpress.Web.ASPxTreeList.Internal {
 			writer.RenderEndTag();
 		}
 		void RenderNodeRows(HtmlTextWriter writer, List<TreeListColumn> columns, TreeListNode node, int rowIndex) {
-			bool isEditRow = IsInlineEditRow(node);
 			string key = TreeListDataHelper.GetKeyString(node.Key);
+			bool isEditRow = IsInlineEditRow(key);
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, TreeList.ClientID + "_R-" + key);
 			if(rowIndex % 2 == 1 && TreeList.Styles.AlternatingNode.Enabled == DefaultBoolean.True)
 				TreeList.Styles.AlternatingNode.AddAttributesToRender(writer);
