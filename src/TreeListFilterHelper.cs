@@ -89,8 +89,8 @@ namespace DevExpress.Web.ASPxTreeList {
 			if(value is string && DataUtils.IsFloatType(TreeList.TreeDataHelper.GetFieldType(fieldName)))
 				value = DataUtils.FixFloatingPoint((string)value, System.Globalization.CultureInfo.InvariantCulture);
 			DataColumnInfo info = CreateDataColumnInfo(fieldName);
-			// A field with no property descriptor yields null, not the raw value.
-			if(info == null) return null;
+			// A field with no property descriptor passes the value through unconverted.
+			if(info == null) return value;
 			return info.ConvertValue(value);
 		}
 		protected virtual object ConvertColumnValue(DataColumnInfo column, object value) {

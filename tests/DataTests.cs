@@ -127,7 +127,10 @@ public class DataTests {
 		Assert.Equal(new[] { 2, 3, 5 }, AllFit(treeList));
 		price.AutoFilterBy(null);
 		Assert.Null(((IWebTreeListData)treeList.TreeDataHelper).FilterMode);
-		Assert.Null(treeList.FilterHelper.ConvertValue("Missing", "x"));
+		TreeListDataColumn unbound = new TreeListSpinEditColumn { FieldName = "Total" };
+		treeList.Columns.Add(unbound);
+		unbound.AutoFilterBy("7");
+		Assert.Equal("[Total] < '7'", unbound.FilterExpression);
 	}
 	static int[] AllFit(ASPxTreeList treeList) {
 		return new TreeListNodeIterator(treeList.RootNode).All.Where(n => n.IsFit).Keys();
