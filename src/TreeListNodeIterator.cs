@@ -220,9 +220,9 @@ namespace DevExpress.Web.ASPxTreeList {
         protected override TreeListNode GetRightSibling(TreeListNode node, IteratingPredicates p) {
             var rightSibling = base.GetRightSibling(node, p);
             // Marks the node as last when no following sibling will be returned under these
-            // predicates, e.g. in Smart mode when the next sibling only fits by a child. This also
+            // predicates, e.g. in Smart mode when the following siblings only fit by a child. This also
             // runs for ancestors while climbing.
-            if(rightSibling == null || !p.NeedReturn(rightSibling))
+            if(rightSibling == null || !node.ParentNode.ChildNodes.AsList().SkipWhile(n => n != node).Skip(1).Any(n => p.NeedVisitNode(n) && p.NeedReturn(n)))
                 if(node.ParentNode != null)
                     node.IsLastChild = true;
             return rightSibling;

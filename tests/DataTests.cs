@@ -174,6 +174,13 @@ public class DataTests {
 		alpha.ParentNode.Expanded = true;
 		Assert.Equal(new[] { 2, 4 }, new TreeListFilterNodeIterator(treeList.RootNode).Visible.Keys());
 		Assert.False(treeList.IsPartialCallbackPossible());
+		treeList = TreeListTestData.Create(false);
+		treeList.DataSource = new List<Row> { new Row { ID = 1, Name = "Ant" }, new Row { ID = 2, Name = "Box" }, new Row { ID = 3, ParentID = 2, Name = "Ape" }, new Row { ID = 4, Name = "Art" } };
+		treeList.DataBind();
+		treeList.SettingsBehavior.FilterMode = TreeListFilterMode.Smart;
+		treeList.Column("Name").AutoFilterBy("a");
+		Assert.Equal(new[] { 1, 3, 4 }, new TreeListFilterNodeIterator(treeList.RootNode).All.Keys());
+		Assert.Equal(new[] { false, true }, new[] { treeList.TreeDataHelper.GetNodeByKey("1").IsLastChild, treeList.TreeDataHelper.GetNodeByKey("4").IsLastChild });
 	}
 	[Fact]
 	public void UnfilteredIteratorsWalkAllOrExpandedNodes() {
