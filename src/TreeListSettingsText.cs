@@ -337,6 +337,8 @@ namespace DevExpress.Web.ASPxTreeList {
                 ToolbarUpdate = src.ToolbarUpdate;
                 ToolbarCancel = src.ToolbarCancel;
                 ToolbarExportTo = src.ToolbarExportTo;
+                CustomizationWindowCaption = src.CustomizationWindowCaption;
+                CustomizationWindowFooterText = src.CustomizationWindowFooterText;
             }
         }
     }
