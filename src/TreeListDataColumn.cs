@@ -181,7 +181,7 @@ namespace DevExpress.Web.ASPxTreeList {
 			get { return (UnboundColumnType)GetEnumProperty("UnboundType", UnboundColumnType.Bound); }
 			set {
 				if(UnboundType == value) return;
-				SetEnumProperty("UnboundType", UnboundColumnType.Bound, (int)value);
+				SetEnumProperty("UnboundType", UnboundColumnType.Bound, value);
 				this.OnColumnChanged();
 			}
 		}

@@ -55,7 +55,6 @@ namespace DevExpress.Web.ASPxTreeList {
         /// directly share one position.
         /// </summary>
         IEnumerable<TreeListNode> CreateNodeList(Func<TreeListNode> action) {
-            var result = new List<TreeListNode>();
             while(action() != null)
                 yield return Current;
         }
