@@ -179,12 +179,12 @@ namespace DevExpress.Web.ASPxTreeList {
 
 		public override void Assign(PropertiesBase source) {
 			base.Assign(source);
-			TreeListCommandColumnButton style = source as TreeListCommandColumnButton;
-			if(style == null) return;
-			Image.Assign(style.Image);
-			this.Styles.CopyFrom(style.Styles);
-			this.Visible = style.Visible;
-			this.Text = style.Text;
+			TreeListCommandColumnButton button = source as TreeListCommandColumnButton;
+			if(button == null) return;
+			Image.Assign(button.Image);
+			this.Styles.CopyFrom(button.Styles);
+			this.Visible = button.Visible;
+			this.Text = button.Text;
 		}
 		protected override IStateManager[] GetStateManagedObjects() {
 			return ViewStateUtils.GetMergedStateManagedObjects(base.GetStateManagedObjects(), 

@@ -50,7 +50,7 @@ public class TreeListFilterBuilderPopupStyle : GridFilterBuilderPopupStyle {
 #region TreeListHeaderFilterPopupStyle
 public class TreeListHeaderFilterPopupStyle : GridHeaderFilterPopupStyle {
 	private static CreateStyleHandler createMainAreaStyle = new CreateStyleHandler(delegate() { return new GridViewPopupMainAreaStyle(); });
-	public TreeListHeaderFilterPopupStyle(ASPxTreeList grid) : base(grid) { }
+	public TreeListHeaderFilterPopupStyle(ASPxTreeList treeList) : base(treeList) { }
 	[NotifyParentProperty(true), PersistenceMode(PersistenceMode.InnerProperty), AutoFormatEnable(), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 	public AppearanceStyle PopupControl { get { return base.PopupControl; } }
 	[NotifyParentProperty(true), PersistenceMode(PersistenceMode.InnerProperty), AutoFormatEnable(), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
